@@ -39,9 +39,7 @@ static class Program
 	static bool Run (string[] args)
 	{
 		Status animal = null;
-		if (root != null && args.Length > 1) {
-			Scenes.Animals.TryGetValue (args [1], out animal);
-		}
+		bool known = root != null && args.Length > 1 && Scenes.Animals.TryGetValue (args [1], out animal);
 		switch (args [0]) {
 		case "title":
 			Scenes.Title ();
@@ -64,7 +62,7 @@ static class Program
 			PrintLayout ();
 			return true;
 		case "hit":
-			if (animal == null) {
+			if (!known) {
 				return false;
 			}
 			// The action camera follows the shot, so it is rooted on the animal hit.
@@ -83,14 +81,14 @@ static class Program
 			Console.WriteLine ("counters:" + string.Concat (Scenes.Icons.Select (icon => " " + icon + " \"" + Label ("txt_" + icon).text + "\"")));
 			return true;
 		case "predict":
-			if (animal == null || args [3] != "head" && args [3] != "body") {
+			if (!known || args [3] != "head" && args [3] != "body") {
 				return false;
 			}
 			Console.WriteLine (args [1] + " dies: " + animal.IsDead (int.Parse (args [2]), args [3] == "head"));
 			PrintAnimal (animal);
 			return true;
 		case "stun":
-			if (animal == null) {
+			if (!known) {
 				return false;
 			}
 			animal.waitForSet ();
