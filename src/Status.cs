@@ -32,7 +32,7 @@ public class Status : MonoBehaviour {
             if (transform.GetComponent<ZebraEnemy>()) {
                 transform.GetComponent<ZebraEnemy>().SetState((int)ZebraEnemy.STATE.HURT);
             } else {
-                transform.GetComponent<LionEnemy>().SetState((int)LionEnemy.STATE.HURT);
+                setHurtState();
             }
         }
     }

@@ -123,53 +123,53 @@ public class TargetManager : MonoBehaviour
 			case 0:
 				transform.Find ("animalUI/zebra").localPosition = new Vector3 (56f, -10f, 0);
 				transform.Find ("animalUI/txt_zebra").localPosition = new Vector3 (95f, -44f, 0);
-				transform.Find ("animalUI/txt_zebra").GetComponent<UILabel> ().text = " X"+GameUI.Instance.request_target2.ToString ();
+				transform.Find ("animalUI/txt_zebra").GetComponent<UILabel> ().text = "X "+GameUI.Instance.request_target2.ToString ();
 				break;
 			case 1:
 				transform.Find ("animalUI/stag").localPosition = new Vector3 (56f, -10f, 0);
 				transform.Find ("animalUI/txt_stag").localPosition = new Vector3 (95f, -44f, 0);
-				transform.Find ("animalUI/txt_stag").GetComponent<UILabel> ().text = " X"+GameUI.Instance.request_target2.ToString ();
+				transform.Find ("animalUI/txt_stag").GetComponent<UILabel> ().text = "X "+GameUI.Instance.request_target2.ToString ();
 				break;
 			case 2:
 				transform.Find ("animalUI/elephant").localPosition = new Vector3 (56f, -10f, 0);
 				transform.Find ("animalUI/txt_elephant").localPosition = new Vector3 (95f, -44f, 0);
-				transform.Find ("animalUI/txt_elephant").GetComponent<UILabel> ().text = " X"+GameUI.Instance.request_target2.ToString ();
+				transform.Find ("animalUI/txt_elephant").GetComponent<UILabel> ().text = "X "+GameUI.Instance.request_target2.ToString ();
 				break;
 			case 3:
 				transform.Find ("animalUI/bear").localPosition = new Vector3 (56f, -10f, 0);
 				transform.Find ("animalUI/txt_bear").localPosition = new Vector3 (95f, -44f, 0);
-				transform.Find ("animalUI/txt_bear").GetComponent<UILabel> ().text = " X"+GameUI.Instance.request_target2.ToString ();
+				transform.Find ("animalUI/txt_bear").GetComponent<UILabel> ().text = "X "+GameUI.Instance.request_target2.ToString ();
 				break;
 			case 4:
 				transform.Find ("animalUI/lion").localPosition = new Vector3 (56f, -10f, 0);
 				transform.Find ("animalUI/txt_lion").localPosition = new Vector3 (95f, -44f, 0);
-				transform.Find ("animalUI/txt_lion").GetComponent<UILabel> ().text = " X"+GameUI.Instance.request_target2.ToString ();
+				transform.Find ("animalUI/txt_lion").GetComponent<UILabel> ().text = "X "+GameUI.Instance.request_target2.ToString ();
 				break;
 
 			case 8:
 				transform.Find ("animalUI/goat").localPosition = new Vector3 (56f, -10f, 0);
 				transform.Find ("animalUI/txt_goat").localPosition = new Vector3 (95f, -44f, 0);
-				transform.Find ("animalUI/txt_goat").GetComponent<UILabel> ().text = " X"+GameUI.Instance.request_target2.ToString ();
+				transform.Find ("animalUI/txt_goat").GetComponent<UILabel> ().text = "X "+GameUI.Instance.request_target2.ToString ();
 				break;
 			case 9:
 				transform.Find ("animalUI/rabbit").localPosition = new Vector3 (56f, -10f, 0);
 				transform.Find ("animalUI/txt_rabbit").localPosition = new Vector3 (95f, -44f, 0);
-				transform.Find ("animalUI/txt_rabbit").GetComponent<UILabel> ().text = " X"+GameUI.Instance.request_target2.ToString ();
+				transform.Find ("animalUI/txt_rabbit").GetComponent<UILabel> ().text = "X "+GameUI.Instance.request_target2.ToString ();
 				break;
 			case 10:
 				transform.Find ("animalUI/hippo").localPosition = new Vector3 (56f, -10f, 0);
 				transform.Find ("animalUI/txt_hippo").localPosition = new Vector3 (95f, -44f, 0);
-				transform.Find ("animalUI/txt_hippo").GetComponent<UILabel> ().text = " X"+GameUI.Instance.request_target2.ToString ();
+				transform.Find ("animalUI/txt_hippo").GetComponent<UILabel> ().text = "X "+GameUI.Instance.request_target2.ToString ();
 				break;
 			case 11:
 				transform.Find ("animalUI/rhin").localPosition = new Vector3 (56f, -10f, 0);
 				transform.Find ("animalUI/txt_rhin").localPosition = new Vector3 (95f, -44f, 0);
-				transform.Find ("animalUI/txt_rhin").GetComponent<UILabel> ().text = " X"+GameUI.Instance.request_target2.ToString ();
+				transform.Find ("animalUI/txt_rhin").GetComponent<UILabel> ().text = "X "+GameUI.Instance.request_target2.ToString ();
 				break;
 			case 12:
 				transform.Find ("animalUI/croco").localPosition = new Vector3 (56f, -10f, 0);
 				transform.Find ("animalUI/txt_croco").localPosition = new Vector3 (95f, -44f, 0);
-				transform.Find ("animalUI/txt_croco").GetComponent<UILabel> ().text = " X"+GameUI.Instance.request_target2.ToString ();
+				transform.Find ("animalUI/txt_croco").GetComponent<UILabel> ().text = "X "+GameUI.Instance.request_target2.ToString ();
 				break;
 			}
 		}

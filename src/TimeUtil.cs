@@ -44,8 +44,7 @@ public class TimeUtil
         else if (milliSecondsDigitNum == 2)
         {
             milliSeconds = milliSeconds / 10;
-            // isShowHour defaults to false, so for an hour or more the part before the colon is
-            // empty.
+            // isShowHour defaults to false, so for an hour or more the minutes run on past 59.
             return String.Format("{0}:{1}", FormatSecondToString(seconds, isShowHour),
                                            (milliSeconds < 10 ? ZERO + milliSeconds : milliSeconds.ToString()));
         }
@@ -69,11 +68,11 @@ public class TimeUtil
         var minute = seconds / 60;
         var second = seconds - minute * 60;
 
-        // This stays empty when the time is an hour or more and isShowHour is false.
+        // With hours not shown the minutes run on past 59: 3725 s gives "62:05".
         var timeStr = string.Empty;
 
         //是否显示小时
-        if (minute < 60)
+        if (minute < 60 || !isShowHour)
             timeStr = String.Format("{0}:{1}", minute < 10 ? ZERO + minute : minute.ToString(), second < 10 ? ZERO + second : second.ToString());
         else if (isShowHour)
         {

@@ -108,6 +108,8 @@ public class HuntTests {
         lion.ApplyDamage(150, Vector3.zero);
         Assert.Equal(AnimalEnemy.STATE.HURT, State("lion"));
         Assert.Equal(50, lion.hp);
+        Scenes.Animals["goat"].ApplyDamage(150, Vector3.zero);
+        Assert.Equal(AnimalEnemy.STATE.HURT, State("goat"));
 
         var seen = new System.Collections.Generic.HashSet<string>();
         for (int i = 0; i < 40 && seen.Count < 2; i++) {

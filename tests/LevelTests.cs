@@ -25,7 +25,7 @@ public class LevelTests {
         Assert.Equal("X 2", Text("animalUI/txt_zebra"));
         Assert.Equal(new Vector3(56, -10, 0), Find("animalUI/lion").localPosition);
         Assert.Equal(new Vector3(95, -44, 0), Find("animalUI/txt_lion").localPosition);
-        Assert.Equal(" X1", Text("animalUI/txt_lion"));
+        Assert.Equal("X 1", Text("animalUI/txt_lion"));
     }
 
     [Fact]

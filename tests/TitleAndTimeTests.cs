@@ -48,7 +48,7 @@ public class TitleAndTimeTests {
         Assert.Equal("01:05:432", TimeUtil.FormatMilliSecondsToString(65432, 3));
         Assert.Equal("01:05:043", TimeUtil.FormatMilliSecondsToString(65043, 3));
         Assert.Equal("01:05:007", TimeUtil.FormatMilliSecondsToString(65007, 3));
-        Assert.Equal(":43", TimeUtil.FormatMilliSecondsToString(3725432));
+        Assert.Equal("62:05:43", TimeUtil.FormatMilliSecondsToString(3725432));
         Assert.Equal("1:02:05:43", TimeUtil.FormatMilliSecondsToString(3725432, 2, true));
     }
 
@@ -58,6 +58,6 @@ public class TitleAndTimeTests {
         Assert.Equal("10:50", TimeUtil.FormatSecondToString(650));
         Assert.Equal("1:02:05", TimeUtil.FormatSecondToString(3725));
         Assert.Equal("1:12:15", TimeUtil.FormatSecondToString(4335));
-        Assert.Equal("", TimeUtil.FormatSecondToString(3725, false));
+        Assert.Equal("62:05", TimeUtil.FormatSecondToString(3725, false));
     }
 }
