@@ -74,7 +74,7 @@ public class TimeUtil
         //是否显示小时
         if (minute < 60 || !isShowHour)
             timeStr = String.Format("{0}:{1}", minute < 10 ? ZERO + minute : minute.ToString(), second < 10 ? ZERO + second : second.ToString());
-        else if (isShowHour)
+        else
         {
             var hour = seconds / 3600;
             minute = minute - hour * 60;
